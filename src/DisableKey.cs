@@ -1,0 +1,18 @@
+using UnityEngine;
+/// <summary>
+/// Start and Update are both empty, so this adds no behaviour.
+/// </summary>
+[System.Serializable]
+public class DisableKey : MonoBehaviour {
+    
+    // Use this for initialization
+    public new void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	public new void Update () {
+		
+	}
+   
+}
