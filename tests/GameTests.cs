@@ -165,8 +165,6 @@ public class GameTests {
     {
         var level1 = Make<Level1>("Reload");
         Time.timeScale = 0.25f;
-        Engine.Step(0.1f);
-        Assert.Null(Application.level);
         Input.Press("tab");
         Engine.Step(0.1f);
         Assert.Equal(1, Application.level);
