@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-Engine.NewScene();
 var level = new GameObject("Level").transform;
 var character = new GameObject("Character", "Player");
 var characterBody = character.AddComponent<Rigidbody2D>();
@@ -146,7 +145,7 @@ new GameObject("Restart").AddComponent<Reload2>();
 Step(0.5f);
 Input.Release("tab");
 Send(finish, "OnTriggerEnter2D", bomb);
-for (int i = 0; i < 2; i++) Step(1);
+Step(2);
 Step(3);
 for (int i = 0; i < 2; i++) { Step(0.3f); Send(sight, "OnTriggerStay2D", character); }
 for (int i = 0; i < 3; i++) Step(0.3f);
