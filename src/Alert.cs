@@ -66,6 +66,7 @@ public class Alert : MonoBehaviour {
 
         // Leaving resets the display to sprite0 and count to 0, so the next entry starts from the
         // first stage.
+        if (other.gameObject.tag == "Player") StopAllCoroutines();
         sr = GetComponent<SpriteRenderer>();
         sr.sprite = sprite0;
         count = 0;

@@ -28,13 +28,13 @@ public class Lose : MonoBehaviour {
                 Time.timeScale = 0.25f;
                 GameObject.Find("YouLose").GetComponent<Transform>().localScale = new Vector3(0.5f, 0.5f, 1);
                 stop = true;
+                loading = true;
                
                 // 0.15 s of scaled time at timeScale 0.25 shows the banner for about 0.6 real
                 // seconds.
                 yield return new WaitForSeconds(0.15f);
                 Time.timeScale = 1;
                 Application.LoadLevel(level);
-                loading = true;
                
 
             }

@@ -118,6 +118,8 @@ namespace UnityEngine
             coroutine.Resume();
         }
 
+        public void StopAllCoroutines() { coroutines.RemoveAll(c => c.owner == this); }
+
         public static void Destroy(GameObject obj) { GameObject.scene.Remove(obj); }
 
         public void Call(string message, params object[] args)

@@ -36,6 +36,8 @@ public class GameTests {
         Engine.Send(alert.gameObject, "OnTriggerExit2D", player);
         Assert.Same(alert.sprite0, sr.sprite);
         Assert.Equal(0, alert.count);
+        Engine.Step(1.5f);
+        Assert.Same(alert.sprite0, sr.sprite);
     }
 
     [Fact]
