@@ -6,12 +6,12 @@ using UnityEngine;
 public class DisableKey : MonoBehaviour {
     
     // Use this for initialization
-    public new void Start () {
+    public void Start () {
 		
 	}
 	
 	// Update is called once per frame
-	public new void Update () {
+	public void Update () {
 		
 	}
    

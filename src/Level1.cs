@@ -1,7 +1,7 @@
 using UnityEngine;
 [System.Serializable]
 public class Level1 : MonoBehaviour {
-    public new void Update()
+    public void Update()
     {
         if (Input.GetKey("tab"))
         {

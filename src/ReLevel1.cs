@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 [System.Serializable]
 public class ReLevel1 : MonoBehaviour {
-    public new void Update()
+    public void Update()
     {
         // Fires when YouLose has the scale Lose sets; Update starts another Wait every such frame.
         if (GameObject.Find("YouLose").GetComponent<Transform>().localScale == new Vector3(0.5f, 0.5f, 1)) StartCoroutine(Wait());

@@ -1,7 +1,7 @@
 using UnityEngine;
 [System.Serializable]
 public class Reload2 : MonoBehaviour {
-    public new void Update()
+    public void Update()
     {
         // Holding tab loads LevelTwoPrototype by name; timeScale is left unchanged.
         if (Input.GetKey("tab")) Application.LoadLevel("LevelTwoPrototype");
